@@ -1,6 +1,6 @@
 /*
- * Declares the add-on's entry point, which the game calls on startup; its shared, server and
- * client hooks all have empty bodies, so it sets up nothing on either side.
+ * Declares the add-on's entry point, which the game calls on startup; its shared hook registers
+ * both item classes on either side, and its server and client hooks have empty bodies.
  */
 namespace falxvars
 {
@@ -14,6 +14,8 @@ namespace falxvars
         // Useful for registering block/entity classes on both sides
         public override void Start(ICoreAPI api)
         {
+            api.RegisterItemClass(Mod.Info.ModID + ".sharpfalx", typeof(Items.ItemSharpFalx));
+            api.RegisterItemClass(Mod.Info.ModID + ".bleedfalx", typeof(Items.ItemBleedFalx));
         }
         // Called on server side
         public override void StartServerSide(ICoreServerAPI api)
