@@ -28,8 +28,9 @@ public class JobTests
     {
         var swings = Run("002_falxvars", "bleedfalx", "5").Split("swing ")[1..];
         Assert.All(swings, swing => Assert.Contains("sound game:sounds/player/strike at EntityPlayer, range 12", swing));
+        Assert.All(swings, swing => Assert.EndsWith("normal attack on EntityAgent\n", swing));
         Assert.Equal([1, 4], Enumerable.Range(0, 5).Where(i => swings[i].Contains("EntityAgent takes 4 BluntAttack")));
-        Assert.Contains("health 12/20\nnormal attack on EntityAgent\n[Event] Bleed applied! 3 20", swings[4]);
+        Assert.Contains("health 12/20\n[Event] Bleed applied! 3 20\nnormal attack on EntityAgent", swings[4]);
     }
 
     [Fact]
@@ -45,7 +46,9 @@ public class JobTests
     [InlineData("none")]
     public void Part002BleedFalxSkipsDeadOrMissingTargets(string target)
     {
-        Assert.DoesNotContain("takes", Run("002_falxvars", "bleedfalx", "5", target));
+        var output = Run("002_falxvars", "bleedfalx", "5", target);
+        Assert.DoesNotContain("takes", output);
+        Assert.Equal(6, output.Split("normal attack on").Length);
     }
 
     [Fact]

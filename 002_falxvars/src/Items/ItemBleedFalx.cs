@@ -24,16 +24,16 @@ class ItemBleedFalx : Item
             if (hitcount == 3)
             {
                 var healthTree = attackedEntity.WatchedAttributes.GetTreeAttribute("health");
-                var maxhealth = healthTree.GetFloat("maxhealth", 0);
+                var maxhealth = healthTree?.GetFloat("maxhealth", 0) ?? 0;
                 // Deals a fifth of max health, e.g. 20 gives 4. A missing maxhealth reads as 0, so
                 // no extra damage.
                 attackedEntity.ReceiveDamage(unarmedDamage, maxhealth/5);
 
-                base.OnAttackingWith(world, byEntity, attackedEntity, itemslot);
                 world.Api.Logger.Event("Bleed applied! " + hitcount + " " + maxhealth);
                 hitcount= 0;
             }
         }
+        base.OnAttackingWith(world, byEntity, attackedEntity, itemslot);
     }
 
     private sbyte hitcount = 1;
