@@ -11,13 +11,13 @@ using Vintagestory.API.Server;
 
 namespace falxvars.Items
 {
-       internal class ItemBleedFalx : Item
+    internal class ItemBleedFalx : Item
     {
         public override void OnAttackingWith(IWorldAccessor world, Entity byEntity, Entity attackedEntity, ItemSlot itemslot)
         {
             // Base handling runs first, so the extra hit always follows it.
             base.OnAttackingWith(world, byEntity, attackedEntity, itemslot);
-            
+
             if (byEntity is EntityPlayer player && attackedEntity is EntityAgent target)
             {
                 if (player.Player.WorldData.CurrentGameMode == EnumGameMode.Creative)
