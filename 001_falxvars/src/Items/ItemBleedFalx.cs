@@ -25,7 +25,7 @@ namespace falxvars.Items
                     return;
                 }
 
-                if (Api is ICoreServerAPI sapi)
+                if (Api is ICoreServerAPI)
                 {
                     // Amount 0 at tier 0, with knockback 0.5 and the player as both source and
                     // cause.

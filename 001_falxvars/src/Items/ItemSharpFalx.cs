@@ -26,7 +26,7 @@ namespace falxvars.Items
 
                 // Detects the server through the world's Api, where the bleed variant reads
                 // the item's own Api field.
-                if (world.Api is ICoreServerAPI sapi)
+                if (world.Api is ICoreServerAPI)
                 {
                     // Amount 0 at tier 0, with the player recorded as both source and cause
                     // and the hit placed at the target's position.
