@@ -10,7 +10,7 @@ class ItemBleedFalx : Item
     {
         // The strike sound plays on every attack, before and independent of the hit count.
         byEntity.World.PlaySoundAt(new AssetLocation("game:sounds/player/strike"), byEntity, (byEntity as EntityPlayer)?.Player, false, 12, 1);
-        DamageSource unarmedDamage = new DamageSource
+        DamageSource bleedDamage = new DamageSource
         {
             Type = EnumDamageType.BluntAttack,
             SourceEntity = byEntity,
@@ -27,7 +27,7 @@ class ItemBleedFalx : Item
                 var maxhealth = healthTree?.GetFloat("maxhealth", 0) ?? 0;
                 // Deals a fifth of max health, e.g. 20 gives 4. A missing maxhealth reads as 0, so
                 // no extra damage.
-                attackedEntity.ReceiveDamage(unarmedDamage, maxhealth/5);
+                attackedEntity.ReceiveDamage(bleedDamage, maxhealth/5);
 
                 world.Api.Logger.Event("Bleed applied! " + hitcount + " " + maxhealth);
                 hitcount= 0;

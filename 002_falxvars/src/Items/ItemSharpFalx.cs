@@ -8,14 +8,14 @@ class ItemSharpFalx : Item
 {
     public override void OnAttackingWith(IWorldAccessor world, Entity byEntity, Entity attackedEntity, ItemSlot itemslot)
     {
-        DamageSource unarmedDamage = new DamageSource
+        DamageSource selfDamage = new DamageSource
         {
             Type = EnumDamageType.PiercingAttack,
             SourceEntity = byEntity,
             KnockbackStrength = 0
         };
         // The wielder takes 0.25 piercing damage on every swing, even when nothing is hit.
-        byEntity.ReceiveDamage(unarmedDamage, 0.25F);
+        byEntity.ReceiveDamage(selfDamage, 0.25F);
 
 
         base.OnAttackingWith(world, byEntity, attackedEntity, itemslot);
