@@ -8,7 +8,7 @@ namespace falxvars
     using Vintagestory.API.Server;
     using Vintagestory.API.Common;
     using Vintagestory.API.Client;
-    public class falxvarsModSystem: ModSystem
+    public class falxvarsModSystem : ModSystem
     {
         // Called on server and client
         // Useful for registering block/entity classes on both sides

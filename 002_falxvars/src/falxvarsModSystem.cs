@@ -5,7 +5,6 @@ using Vintagestory.API.Config;
 namespace falxvars
 {
     public class falxvarsModSystem : ModSystem
-
     {
         // Called on server and client
         // Useful for registering block/entity classes on both sides

@@ -30,7 +30,7 @@ class ItemBleedFalx : Item
                 attackedEntity.ReceiveDamage(bleedDamage, maxhealth/5);
 
                 world.Api.Logger.Event("Bleed applied! " + hitcount + " " + maxhealth);
-                hitcount= 0;
+                hitcount = 0;
             }
         }
         base.OnAttackingWith(world, byEntity, attackedEntity, itemslot);

@@ -17,7 +17,6 @@ class ItemSharpFalx : Item
         // The wielder takes 0.25 piercing damage on every swing, even when nothing is hit.
         byEntity.ReceiveDamage(selfDamage, 0.25F);
 
-
         base.OnAttackingWith(world, byEntity, attackedEntity, itemslot);
     }
 }
